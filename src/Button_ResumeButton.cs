@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Button_ResumeButton : Button {
+
+	public override void onRelease ()
+	{
+		// Resumes only when paused, so extra releases are harmless.
+		if (GamePlay.getPause())
+			GamePlay.Resume();
+	}
+}
