@@ -43,7 +43,7 @@ public class GameOverScript : MonoBehaviour
             highScoreText.renderer.enabled = false;
         }
         // Clears the shared flag so a later scene does not replay the high score effect.
-        isHighScore = false;
+        GamePlay.isHighScore = false;
 
 
 	}
