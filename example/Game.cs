@@ -32,23 +32,34 @@ public class Game
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		float[] numbers = new float[words.Length];
+		bool numeric = true;
 		for (int i = 1; i < words.Length; i++)
-			if (!float.TryParse(words[i], out numbers[i]))
-				words = new string[0];
-		string verb = words.Length > 0 ? words[0] + words.Length : "";
-		if (verb == "wait2") {
+			numeric &= float.TryParse(words[i], out numbers[i]);
+		string verb = words.Length > 0 && numeric ? words[0] : "";
+		if (verb == "wait" && words.Length == 2) {
 			for (int i = 0; i < Math.Round(numbers[1] / frameSeconds); i++)
-				Host.frame(frameSeconds);
-		} else if (verb == "background1") {
+				frame();
+		} else if (verb == "background" && words.Length == 1) {
 			Host.applicationPause(true);
 			Host.applicationPause(false);
-		} else if (verb == "down3" || verb == "move3" || verb == "up3") {
-			Host.pointer(numbers[1], numbers[2], verb == "down3" || verb == "move3" && Input.held);
-			Host.frame(frameSeconds);
+		} else if ((verb == "down" || verb == "move" || verb == "up") && words.Length == 3) {
+			Host.pointer(numbers[1], numbers[2], verb == "down" || verb == "move" && Input.held);
+			frame();
 		} else {
 			return "commands: wait SECONDS, down X Y, move X Y, up X Y, background\n";
 		}
 		return screen();
+	}
+
+	/// <summary>
+	/// A frame that opens a scene is followed by that scene's first frame, which Unity draws first.
+	/// </summary>
+	static void frame ()
+	{
+		string level = Host.level;
+		Host.frame(frameSeconds);
+		if (Host.level != level)
+			Host.frame(frameSeconds);
 	}
 
 	/// <summary>

@@ -117,7 +117,6 @@ namespace UnityEngine
 			level = nextLevel;
 			nextLevel = null;
 			buildScene(level);
-			startNew();
 		}
 
 		static List<MonoBehaviour> behaviours ()
