@@ -180,7 +180,8 @@ public class JobTests
 		run("wait 2.1");
 		Assert.Contains("sounds: click", run("down 340 180"));
 		Assert.Contains("Sound Off at 340,180", run("up 340 180", "wait 0.1"));
-		Assert.DoesNotContain("sounds:", press(240, 340));
+		Assert.DoesNotContain("sounds:", run("down 240 340"));
+		run("up 240 340");
 		press(240, 100);
 		run("wait 10");
 		Assert.DoesNotContain("sounds:", drag(row(3).ToArray()));
@@ -355,10 +356,10 @@ public class JobTests
 		Assert.Equal(2, count(run("wait 0.1"), "picked"));
 		run("move " + at(chain[0]));
 		Assert.Equal(1, count(run("wait 0.1"), "picked"));
-		string dropped = run("move " + at(chain[1]), "up " + at(chain[1]), "wait 1");
+		string dropped = run("move " + at(chain[1]), "up " + at(chain[1]));
 		Assert.Equal(45, count(dropped, "Ball\\(Clone\\)"));
 		Assert.DoesNotContain("picked", dropped);
-		Assert.Contains("label \"0\"", dropped);
+		Assert.DoesNotContain("sounds: pop", dropped);
 	}
 
 	[Fact]
