@@ -85,13 +85,9 @@ namespace UnityEngine
 					if (a.isPlaying)
 						a.time += seconds;
 			startNew();
-			foreach (MonoBehaviour b in behaviours())
-				if (b.started && b.gameObject.activeInHierarchy)
-					b.send("Update");
+			sendStarted("Update");
 			labels.Clear();
-			foreach (MonoBehaviour b in behaviours())
-				if (b.started && b.gameObject.activeInHierarchy)
-					b.send("OnGUI");
+			sendStarted("OnGUI");
 			foreach (Object o in toDestroy) {
 				o.destroyed = true;
 				if (o is GameObject)
@@ -128,6 +124,16 @@ namespace UnityEngine
 						if (c is MonoBehaviour)
 							found.Add((MonoBehaviour)c);
 			return found;
+		}
+
+		/// <summary>
+		/// Each started behaviour whose object is still active when its turn comes gets the message.
+		/// </summary>
+		static void sendStarted (string message)
+		{
+			foreach (MonoBehaviour b in behaviours())
+				if (b.started && b.gameObject.activeInHierarchy)
+					b.send(message);
 		}
 
 		/// <summary>
