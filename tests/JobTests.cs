@@ -341,7 +341,7 @@ public class JobTests
 		Assert.DoesNotContain(ball, BallGenerator.balls.Cast<GameObject>());
 		LineRenderer line = GameObject.Find("Line").GetComponent<LineRenderer>();
 		Assert.Equal(10, line.width);
-		Assert.Equal(new[] { 0f, 50f, 50f }, line.positions.Values.Select(p => p.x));
+		Assert.Equal(new[] { "0,0", "0,200", "50,0", "50,200" }, line.positions.Values.Select(p => p.x + "," + p.y));
 	}
 
 	[Fact]

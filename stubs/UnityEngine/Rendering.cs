@@ -94,17 +94,27 @@ namespace UnityEngine
 	{
 		internal float width;
 		internal SortedDictionary<int, Vector3> positions;
+		int count = 2;
 
 		public void SetWidth (float start, float end)
 		{
 			width = start;
 		}
 
+		public void SetVertexCount (int count)
+		{
+			this.count = count;
+		}
+
 		/// <summary>
-		/// Any index is kept.
+		/// An index past the vertex count is only logged, as in Unity.
 		/// </summary>
 		public void SetPosition (int index, Vector3 position)
 		{
+			if (index >= count) {
+				Debug.Log("LineRenderer.SetPosition index out of bounds!");
+				return;
+			}
 			if (positions == null)
 				positions = new SortedDictionary<int, Vector3>();
 			positions[index] = position;
