@@ -121,8 +121,8 @@ public class ChainScript : MonoBehaviour {
 					
 					// Sets the colour on the prefab's particle system before instantiating, so
 					// each copy takes the popped ball's colour.
-					ParticleSystem ps = destroyedBallParticle.GetComponent("ParticleSystem") as ParticleSystem;
-                    Ball ball_script = ball.GetComponent("Ball") as Ball;
+					ParticleSystem ps = destroyedBallParticle.GetComponent<ParticleSystem>();
+                    Ball ball_script = ball.GetComponent<Ball>();
 
                     ps.startColor = ball_script.getColor();
 					Instantiate(destroyedBallParticle, ball.transform.position,ball.transform.rotation);
@@ -214,9 +214,9 @@ public class ChainScript : MonoBehaviour {
 			return;
 		}
 		
-		Ball ballHit = objectHit.GetComponent("Ball") as Ball;
+		Ball ballHit = objectHit.GetComponent<Ball>();
 		GameObject lastBall = (GameObject)  currentChain[currentChain.Count -1];
-		Ball ballActual = lastBall.GetComponent("Ball") as Ball;
+		Ball ballActual = lastBall.GetComponent<Ball>();
 		
 		if (ballHit.getBallType() != ballActual.getBallType())
 		{

@@ -28,8 +28,6 @@ public class GameOverScript : MonoBehaviour
         
         highScoreText = GameObject.Find("highscoreText");
         
-        SpriteRenderer sr = GameObject.Find("highscoreText").GetComponent("Sprite Renderer") as SpriteRenderer;
-
         if (isHighScore)
         {
             SoundManager.playSFX(audio, highScoreSFX);
