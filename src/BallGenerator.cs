@@ -57,16 +57,16 @@ public class BallGenerator : MonoBehaviour {
 			// With ballSize 60 this picks x in -210 to 209, so a ball never crosses the -240 to
 			// 240 edges.
 			int ballPosX = UnityEngine.Random.Range(-240 + ballSize/2, 240 - ballSize/2);
-			GameObject snd = (GameObject) Instantiate(prefab, new Vector3(ballPosX, ballSpawnPosY + ballSize*i, 0), prefab.transform.rotation);
-			balls.Add(snd);
+			GameObject ball = (GameObject) Instantiate(prefab, new Vector3(ballPosX, ballSpawnPosY + ballSize*i, 0), prefab.transform.rotation);
+			balls.Add(ball);
 		}
 	}
 	
 	void spawnBalls()
 	{
 		int ballPosX = UnityEngine.Random.Range(-240 + ballSize/2, 240 - ballSize/2);
-		GameObject snd = (GameObject) Instantiate(prefab, new Vector3(ballPosX, ballSpawnPosY , 0), prefab.transform.rotation);
-		balls.Add(snd);
+		GameObject ball = (GameObject) Instantiate(prefab, new Vector3(ballPosX, ballSpawnPosY , 0), prefab.transform.rotation);
+		balls.Add(ball);
 	}
 
 
