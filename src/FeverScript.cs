@@ -41,7 +41,7 @@ public class FeverScript : MonoBehaviour {
 			case GameState.NORMAL:		
 			   // The gauge width is the fraction filled, e.g. 15 of 30 balls gives 0.5; frenzy
 			   // starts only once the count exceeds feverBallDestroyed.
-			   scale.x = (float)destroyedBallCounter / (float)feverBallDestroyed;
+			   scale.x = (float)destroyedBallCounter / feverBallDestroyed;
 			   if (destroyedBallCounter > feverBallDestroyed)
 			   {
 
