@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class SoundManager : MonoBehaviour
 {
-    public SoundManager()
-    {
-    }
-
     // Use this for initialization
     void Start()
     {  
